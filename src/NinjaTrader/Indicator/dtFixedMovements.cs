@@ -98,6 +98,7 @@ namespace NinjaTrader.Indicator
             // Starts as true, so OnBarUpdate takes its early-return branch until something clears
             // this flag.
             filesFail = true;
+            resetEvent = new AutoResetEvent(false);
 	        
             InitRetries();
 
