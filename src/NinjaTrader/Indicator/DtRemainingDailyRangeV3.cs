@@ -462,16 +462,13 @@ namespace NinjaTrader.Indicator
                 return true;
             }
 
-            /// <summary>
-            /// Paints from ForeColor, not Color, so the preview reflects ForeColor.
-            /// </summary>
             public override void PaintValue(PaintValueEventArgs e)
             {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).ForeColor), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).ForeColor), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).ForeColor), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).ForeColor), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             }
         }
@@ -819,6 +816,26 @@ namespace NinjaTrader.Indicator
         public string OwnersData { get; set; }
 
         #endregion
+
+        /// <summary>
+        /// Default settings. The host loads saved settings over them and sets the indicator up
+        /// afterwards, so Initialize must not set them.
+        /// </summary>
+        public dtRemainingDailyRangeV3()
+        {
+            this.RemainingRangeBounds = new BoundsSettings(DefaultLine(), DefaultLine());
+            this.SecondaryBounds1 = new SecondaryBoundsSettings(DefaultLine(), DefaultLine(), 0.5);
+            this.SecondaryBounds2 = new SecondaryBoundsSettings(DefaultLine(), DefaultLine(), 1.5);
+            this.SecondaryBounds3 = new SecondaryBoundsSettings(DefaultLine(), DefaultLine(), 2);
+            this.MiddleOfRangeLine = DefaultLine();
+            this.MiddleOfRangeFibs = new BoundsSettings(DefaultLine(), DefaultLine());
+            this.TimeRangesToExclude = new List<DateTimeRange>();
+        }
+
+        private static LineSettings DefaultLine()
+        {
+            return new LineSettings(true, Color.FromArgb(255, 0, 0), DashStyle.Solid, 1);
+        }
 
         /// <summary>
         /// The order in which plots are added fixes the mapping: the first is Values[0]
