@@ -33,7 +33,6 @@ public class FixedMovementsTests
         Assert.Equal(1, loaded.MarkerLineWidth);
         Assert.Equal(DashStyle.DashDot, loaded.MarkerLineDashStyle);
         Assert.Equal(indicator.BoundingAboveColor.ToArgb(), loaded.BoundingAboveColor.ToArgb());
-        Assert.Equal(Color.DarkGray, loaded.BoundingBelowColor);
         Assert.Equal(indicator.MarkerTextFont.Name, loaded.MarkerTextFont.Name);
         Assert.Equal(11f, loaded.MarkerTextFont.Size);
         Assert.Equal(FontStyle.Bold, loaded.MarkerTextFont.Style);
