@@ -465,10 +465,13 @@ namespace NinjaTrader.Indicator
             public override void PaintValue(PaintValueEventArgs e)
             {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush(((LineSettings)(e.Value)).Color), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                using (SolidBrush brush = new SolidBrush(((LineSettings)(e.Value)).Color))
+                {
+                    e.Graphics.FillRectangle(brush, e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                    e.Graphics.FillRectangle(brush, e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                    e.Graphics.FillRectangle(brush, e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                    e.Graphics.FillRectangle(brush, e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                }
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             }
         }
@@ -543,12 +546,16 @@ namespace NinjaTrader.Indicator
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 // Each bar is a 1×8 swatch drawn 2 pixels below the top of the cell. For n = 1 the
                 // offset n*26-24 is 2, and for n = 2 it is 28.
-                e.Graphics.FillRectangle(new SolidBrush((((BoundsSettings)(e.Value)).UpperBound.Color)), e.Bounds.X, e.Bounds.Y + 2, 1, 8);
-                // The lower-bound swatch at X+2 is drawn before the upper-bound swatch at the same
-                // X+2, so the upper color is the one left visible there.
-                e.Graphics.FillRectangle(new SolidBrush((((BoundsSettings)(e.Value)).LowerBound.Color)), e.Bounds.X + (1 * 26) - 24, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush((((BoundsSettings)(e.Value)).UpperBound.Color)), e.Bounds.X + (1 * 26) - 24, e.Bounds.Y + 2, 1, 8);
-                e.Graphics.FillRectangle(new SolidBrush((((BoundsSettings)(e.Value)).LowerBound.Color)), e.Bounds.X + (2 * 26) - 24, e.Bounds.Y + 2, 1, 8);
+                using (SolidBrush upper = new SolidBrush(((BoundsSettings)(e.Value)).UpperBound.Color))
+                using (SolidBrush lower = new SolidBrush(((BoundsSettings)(e.Value)).LowerBound.Color))
+                {
+                    e.Graphics.FillRectangle(upper, e.Bounds.X, e.Bounds.Y + 2, 1, 8);
+                    // The lower-bound swatch at X+2 is drawn before the upper-bound swatch at the same
+                    // X+2, so the upper color is the one left visible there.
+                    e.Graphics.FillRectangle(lower, e.Bounds.X + (1 * 26) - 24, e.Bounds.Y + 2, 1, 8);
+                    e.Graphics.FillRectangle(upper, e.Bounds.X + (1 * 26) - 24, e.Bounds.Y + 2, 1, 8);
+                    e.Graphics.FillRectangle(lower, e.Bounds.X + (2 * 26) - 24, e.Bounds.Y + 2, 1, 8);
+                }
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             }
         }
