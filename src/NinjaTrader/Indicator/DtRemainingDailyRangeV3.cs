@@ -441,13 +441,13 @@ namespace NinjaTrader.Indicator
 
             private static Color TranslateColor(int r, float amount, float amount2, float amount3)
             {
-                int r2 = (int)((double)((float)(r)) + ((double)(255f - (float)(r)) * (Convert.ToDouble(amount) + Convert.ToDouble(amount2) + Convert.ToDouble(amount3))));
-                return Color.FromArgb((255), r2, r2, r2);
+                int r2 = (int)((float)r + (255f - r) * ((double)amount + amount2 + amount3));
+                return Color.FromArgb(255, r2, r2, r2);
             }
 
             private static Color LightenColor(Color color, float amount)
             {
-                return Color.FromArgb((int)((double)((float)(color.R)) + ((double)(255f - ((float)(color.R))) * (amount))), (int)((double)((float)(color.G)) + ((double)(255f - ((float)(color.G))) * (amount))), (int)((double)((float)(color.B)) + ((double)(255f - ((float)(color.B))) * (amount))));
+                return Color.FromArgb((int)(color.R + (255 - color.R) * (double)amount), (int)(color.G + (255 - color.G) * (double)amount), (int)(color.B + (255 - color.B) * (double)amount));
             }
         }
 
