@@ -260,10 +260,10 @@ namespace NinjaTrader.Indicator
             }
 
             //Parameterized constructor
-            public DateTimeRange(DateTime staringDateTime, DateTime endingDateTimeRange)
+            public DateTimeRange(DateTime startingDateTime, DateTime endingDateTime)
             {
-                this.StaringDateTime = staringDateTime;
-                this.EndingDateTime = endingDateTimeRange;
+                this.StaringDateTime = startingDateTime;
+                this.EndingDateTime = endingDateTime;
             }
 
             /// <summary>
